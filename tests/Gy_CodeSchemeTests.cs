@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using ZENLEREX.Client.Gy;
+using ZENLEREX.Win.Common;
+using ZENLEREX.Win.UserControl;
+
+//作用：按程序入口启动窗体，装载后执行操作再关闭；弹出的对话框由计时器记下内容后关闭
+static class Ui
+{
+    public static List<string> Dialogs = new List<string>();
+
+    public static string NewDataFile()
+    {
+        string tFileName = Path.GetTempFileName();
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ZENLEREX.xml"), tFileName, true);
+        return tFileName;
+    }
+
+    public static void Run(string DataFileName, Action<Gy_CodeScheme, GridInput> Act)
+    {
+        Dialogs.Clear();
+        Timer tStart = new Timer(), tDialogs = new Timer();
+        tStart.Interval = 500;
+        tDialogs.Interval = 50;
+        tStart.Tick += delegate
+        {
+            if (Application.OpenForms.Count > 1)
+                return;
+            tStart.Stop();
+            Gy_CodeScheme tForm = (Gy_CodeScheme)Application.OpenForms[0];
+            try { Act(tForm, (GridInput)CommonFunction.FindControl(tForm, "gridInputFixedRow")); }
+            finally { if (!tForm.IsDisposed) tForm.Close(); }
+        };
+        tDialogs.Tick += delegate
+        {
+            List<Form> tForms = new List<Form>();
+            foreach (Form tForm in Application.OpenForms)
+                tForms.Add(tForm);
+            foreach (Form tForm in tForms)
+                if (!(tForm is Gy_CodeScheme))
+                {
+                    FieldInfo tText = tForm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    Dialogs.Add(tText != null ? (string)tText.GetValue(tForm) : tForm.GetType().Name);
+                    tForm.Close();
+                }
+        };
+        tStart.Start();
+        tDialogs.Start();
+        typeof(Gy_CodeScheme).Assembly.EntryPoint.Invoke(null, new object[] { new string[] { DataFileName } });
+        tDialogs.Stop();
+    }
+
+    //作用：在某行的编码方案单元格中键入（与键盘一样经过编辑框的WM_CHAR）
+    public static void Type(GridInput Grid, int Row, string Text)
+    {
+        Grid.Select(Row, Grid.Cols["CodeScheme"].Index);
+        Assert.True(Grid.BeginEdit(true));
+        foreach (char tChar in Text)
+            typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Grid.EditingControl,
+                new object[] { Message.Create(Grid.EditingControl.Handle, 0x0102, (IntPtr)tChar, IntPtr.Zero) });
+    }
+
+    public static void Click(Gy_CodeScheme Form, string Tag)
+    {
+        foreach (ToolBarButton tButton in Form.toolBarBase.Buttons)
+            if (Tag.Equals(tButton.Tag))
+                typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form.toolBarBase,
+                    new object[] { new ToolBarButtonClickEventArgs(tButton) });
+    }
+}
+
+public class OpenTests
+{
+    [Fact]
+    public void OpenShowsTheListInItsSavedAppearance()
+    {
+        Ui.Run(Ui.NewDataFile(), delegate(Gy_CodeScheme Form, GridInput Grid)
+        {
+            Assert.Equal(5, Grid.Rows.Count);
+            Assert.Equal("存货分类", Grid[1, "CodeObjectName"]);
+            Assert.Equal("2222", Grid[1, "CodeScheme"]);
+            Assert.Equal("地区", Grid[4, "CodeObjectName"]);
+            Assert.Equal("编码方案", Grid.Cols["CodeScheme"].HeaderText);
+            Assert.Equal(120, Grid.Cols["CodeScheme"].Width);
+            Assert.False(Grid.Cols["CodeScheme"].ReadOnly);
+            Assert.True(Grid.Cols["MaxLength"].ReadOnly);
+            Assert.True(Grid.AllowEditing);
+        });
+        Assert.Empty(Ui.Dialogs);
+    }
+
+    [Fact]
+    public void WithoutTheEditRightNoCellCanBeEdited()
+    {
+        string tDataFile = Ui.NewDataFile();
+        File.WriteAllText(tDataFile, File.ReadAllText(tDataFile).Replace(">Gy_CodeScheme_Edit<", ">Other_Edit<"));
+        Ui.Run(tDataFile, delegate(Gy_CodeScheme Form, GridInput Grid)
+        {
+            Assert.Equal(5, Grid.Rows.Count);
+            Grid.Select(1, Grid.Cols["CodeScheme"].Index);
+            Assert.False(Grid.BeginEdit(true));
+        });
+    }
+
+    [Fact]
+    public void AServerFailureShowsItsMessage()
+    {
+        Ui.Run("/nonexistent/ZENLEREX.xml", delegate(Gy_CodeScheme Form, GridInput Grid)
+        {
+            Assert.Null(Grid.GridDataSource);
+        });
+        Assert.Contains(Ui.Dialogs, delegate(string Text) { return Text.Contains("/nonexistent/ZENLEREX.xml"); });
+    }
+}
