@@ -8,6 +8,9 @@ using ZENLEREX.Client.Gy;
 using ZENLEREX.Win.Common;
 using ZENLEREX.Win.UserControl;
 
+//说明：各测试都通过同一个Server端对象（StaticVariable）启动窗体，不能并行
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 //作用：按程序入口启动窗体，装载后执行操作再关闭；弹出的对话框由计时器记下内容后关闭
 static class Ui
 {
@@ -114,5 +117,93 @@ public class OpenTests
             Assert.Null(Grid.GridDataSource);
         });
         Assert.Contains(Ui.Dialogs, delegate(string Text) { return Text.Contains("/nonexistent/ZENLEREX.xml"); });
+    }
+}
+
+public class EditTests
+{
+    [Fact]
+    public void AChangedSchemeIsSavedWhenTheRowIsLeft()
+    {
+        string tDataFile = Ui.NewDataFile();
+        Ui.Run(tDataFile, delegate(Gy_CodeScheme Form, GridInput Grid)
+        {
+            Ui.Type(Grid, 1, "20235");
+            Grid.Row = 2;
+            Assert.Equal(2, Grid.Row);
+        });
+        Assert.Empty(Ui.Dialogs);
+        Ui.Run(tDataFile, delegate(Gy_CodeScheme Form, GridInput Grid) { Assert.Equal("2235", Grid[1, "CodeScheme"]); });
+    }
+
+    [Fact]
+    public void AChangeThenExitIsSavedAndTheWindowCloses()
+    {
+        string tDataFile = Ui.NewDataFile();
+        Ui.Run(tDataFile, delegate(Gy_CodeScheme Form, GridInput Grid)
+        {
+            Ui.Type(Grid, 2, "224");
+            Ui.Click(Form, "ExitButton");
+            Assert.True(Form.IsDisposed);
+        });
+        Assert.Contains("<CodeScheme>224</CodeScheme>", File.ReadAllText(tDataFile));
+    }
+
+    [Fact]
+    public void ASchemeLongerThanMaxLengthIsRefusedAndTheCursorStays()
+    {
+        string tDataFile = Ui.NewDataFile();
+        Ui.Run(tDataFile, delegate(Gy_CodeScheme Form, GridInput Grid)
+        {
+            Ui.Type(Grid, 1, "2299");
+            Grid.Row = 2;
+            Assert.Equal(1, Grid.Row);
+        });
+        Assert.Equal(new string[] { "编码方案各级编码长度之和应小于等于最大长度！" }, Ui.Dialogs);
+        Assert.DoesNotContain("2299", File.ReadAllText(tDataFile));
+    }
+
+    [Fact]
+    public void AnEmptiedSchemeIsRefusedAndTheListReloaded()
+    {
+        string tDataFile = Ui.NewDataFile();
+        Ui.Run(tDataFile, delegate(Gy_CodeScheme Form, GridInput Grid)
+        {
+            Ui.Type(Grid, 1, "\b");
+            Grid.Row = 2;
+            Assert.Equal(1, Grid.Row);
+            Assert.Equal("2222", Grid[1, "CodeScheme"]);
+        });
+        Assert.Equal(new string[] { "编码方案不允许为空！" }, Ui.Dialogs);
+    }
+
+    [Fact]
+    public void AnUnchangedRowSendsNothing()
+    {
+        string tDataFile = Ui.NewDataFile();
+        Ui.Run(tDataFile, delegate(Gy_CodeScheme Form, GridInput Grid)
+        {
+            Ui.Type(Grid, 1, "2222");
+            File.Delete(tDataFile);
+            Grid.Row = 2;
+            Assert.Equal(2, Grid.Row);
+        });
+        Assert.Empty(Ui.Dialogs);
+    }
+
+    [Fact]
+    public void AnUpdateTheServerRefusesKeepsTheRowAndReloadsTheList()
+    {
+        string tDataFile = Ui.NewDataFile();
+        Ui.Run(tDataFile, delegate(Gy_CodeScheme Form, GridInput Grid)
+        {
+            Ui.Type(Grid, 1, "2235");
+            File.WriteAllText(tDataFile, File.ReadAllText(tDataFile).Replace(">01<", ">09<"));
+            Grid.Row = 2;
+            Assert.Equal(1, Grid.Row);
+            Assert.Equal("09", Grid[1, "CodeObjectID"]);
+        });
+        Assert.Equal(1, Ui.Dialogs.Count);
+        Assert.Contains("01", Ui.Dialogs[0]);
     }
 }

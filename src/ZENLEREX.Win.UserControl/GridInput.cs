@@ -109,7 +109,7 @@ namespace ZENLEREX.Win.UserControl
             this._RowEdited = true;
         }
         //作用：离开已编辑的行时（光标移动之前）触发RowEditChange
-        //说明：事件中设了Cancel，或在事件中移动了光标（如重新查询、选定单元格）时，不再按原来的方向移动
+        //说明：事件中设了Cancel，或在事件中移动了光标（如重新查询、选定单元格）时，光标不再移动，该行仍作已编辑
         protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
         {
             if (this._RowEditChanging)
@@ -130,7 +130,10 @@ namespace ZENLEREX.Win.UserControl
                     this._RowEditChanging = false;
                 }
                 if (tRowChangeEventArgs.Cancel || this._CellMoved)
+                {
+                    this._RowEdited = true;
                     return false;
+                }
             }
             return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
         }
