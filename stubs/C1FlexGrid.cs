@@ -116,16 +116,28 @@ namespace C1.Win.C1FlexGrid
         {
             this._Grid = Grid;
             this._PrintDocument.BeginPrint += delegate { this._NextRow = 0; };
+            this._PrintDocument.QueryPageSettings += this.QueryPageSettings;
             this._PrintDocument.PrintPage += this.PrintPage;
         }
         public PrintDocument PrintDocument { get { return this._PrintDocument; } }
 
+        //说明：Mono的预览和页面边界不理会Landscape，横向时改用宽高互换的纸张
+        private void QueryPageSettings(object sender, QueryPageSettingsEventArgs e)
+        {
+            if (!e.PageSettings.Landscape)
+                return;
+            PaperSize tPaperSize = e.PageSettings.PaperSize;
+            e.PageSettings.PaperSize = new PaperSize(tPaperSize.PaperName, tPaperSize.Height, tPaperSize.Width);
+            e.PageSettings.Landscape = false;
+        }
+        //说明：以磅为单位绘制（Mono打印时文字总按磅定位），页边距以1/100英寸计，列宽以像素计
         private void PrintPage(object sender, PrintPageEventArgs e)
         {
-            float tHeight = this._Grid.Font.GetHeight(e.Graphics) + 6;
-            float tTop = this.PrintRow(e.Graphics, e.MarginBounds.Left, e.MarginBounds.Top, tHeight, -1);
-            while (this._NextRow < this._Grid.RowCount && tTop + tHeight <= e.MarginBounds.Bottom)
-                tTop = this.PrintRow(e.Graphics, e.MarginBounds.Left, tTop, tHeight, this._NextRow++);
+            e.Graphics.PageUnit = GraphicsUnit.Point;
+            float tLeft = e.MarginBounds.Left * 0.72f, tHeight = this._Grid.Font.GetHeight(e.Graphics) + 4;
+            float tTop = this.PrintRow(e.Graphics, tLeft, e.MarginBounds.Top * 0.72f, tHeight, -1);
+            while (this._NextRow < this._Grid.RowCount && tTop + tHeight <= e.MarginBounds.Bottom * 0.72f)
+                tTop = this.PrintRow(e.Graphics, tLeft, tTop, tHeight, this._NextRow++);
             e.HasMorePages = this._NextRow < this._Grid.RowCount;
         }
         //说明：row为-1时打印标题行
@@ -133,10 +145,11 @@ namespace C1.Win.C1FlexGrid
         {
             foreach (DataGridViewColumn tColumn in this._Grid.Columns)
             {
-                g.DrawRectangle(Pens.Black, Left, Top, tColumn.Width, Height);
+                float tWidth = tColumn.Width * 0.75f;
+                g.DrawRectangle(Pens.Black, Left, Top, tWidth, Height);
                 string tText = row < 0 ? tColumn.HeaderText : Convert.ToString(((DataGridView)this._Grid)[tColumn.Index, row].Value);
-                g.DrawString(tText, this._Grid.Font, Brushes.Black, new RectangleF(Left + 2, Top + 3, tColumn.Width - 4, Height - 3));
-                Left += tColumn.Width;
+                g.DrawString(tText, this._Grid.Font, Brushes.Black, new RectangleF(Left + 2, Top + 2, tWidth - 4, Height - 2));
+                Left += tWidth;
             }
             return Top + Height;
         }

@@ -31,10 +31,13 @@ static class Ui
         tDialogs.Interval = 50;
         tStart.Tick += delegate
         {
-            if (Application.OpenForms.Count > 1)
-                return;
+            Gy_CodeScheme tForm = null;
+            foreach (Form tOpenForm in Application.OpenForms)
+                if (tOpenForm.Modal && tOpenForm.Visible)
+                    return;
+                else if (tOpenForm is Gy_CodeScheme)
+                    tForm = (Gy_CodeScheme)tOpenForm;
             tStart.Stop();
-            Gy_CodeScheme tForm = (Gy_CodeScheme)Application.OpenForms[0];
             try { Act(tForm, (GridInput)CommonFunction.FindControl(tForm, "gridInputFixedRow")); }
             finally { if (!tForm.IsDisposed) tForm.Close(); }
         };
@@ -44,10 +47,12 @@ static class Ui
             foreach (Form tForm in Application.OpenForms)
                 tForms.Add(tForm);
             foreach (Form tForm in tForms)
-                if (!(tForm is Gy_CodeScheme))
+                if (tForm.Modal && tForm.Visible)
                 {
                     FieldInfo tText = tForm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     Dialogs.Add(tText != null ? (string)tText.GetValue(tForm) : tForm.GetType().Name);
+                    Press(tForm, "L&andscape");
+                    Press(tForm, "OK");
                     tForm.Close();
                 }
         };
@@ -55,6 +60,18 @@ static class Ui
         tDialogs.Start();
         typeof(Gy_CodeScheme).Assembly.EntryPoint.Invoke(null, new object[] { new string[] { DataFileName } });
         tDialogs.Stop();
+    }
+
+    //作用：应答对话框：选中或按下该文字的单选按钮、按钮
+    static void Press(Control Parent, string Text)
+    {
+        foreach (Control tControl in Parent.Controls)
+            if (tControl.Text == Text && tControl is RadioButton)
+                ((RadioButton)tControl).Checked = true;
+            else if (tControl.Text == Text && tControl is Button)
+                ((Button)tControl).PerformClick();
+            else
+                Press(tControl, Text);
     }
 
     //作用：在某行的编码方案单元格中键入（与键盘一样经过编辑框的WM_CHAR）
@@ -203,7 +220,44 @@ public class EditTests
             Assert.Equal(1, Grid.Row);
             Assert.Equal("09", Grid[1, "CodeObjectID"]);
         });
-        Assert.Equal(1, Ui.Dialogs.Count);
-        Assert.Contains("01", Ui.Dialogs[0]);
+        Assert.Contains("01", Assert.Single(Ui.Dialogs));
+    }
+}
+
+public class PrintTests
+{
+    //说明：打印机为CUPS的cups-pdf，打印出的PDF在~/PDF中
+    [Fact]
+    public void TheListPrintsInThePaperOrientationChosenInSetup()
+    {
+        string tPdfFolder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+        DateTime tStart = DateTime.Now.AddSeconds(-1);
+        Ui.Run(Ui.NewDataFile(), delegate(Gy_CodeScheme Form, GridInput Grid)
+        {
+            Ui.Click(Form, "PrintSetButton");
+            Ui.Click(Form, "PrintViewButton");
+            Ui.Click(Form, "PrintButton");
+        });
+        Assert.Equal(new string[] { "DialogForm", "PrintPreviewDialog", "DialogForm" }, Ui.Dialogs);
+        string tText = "";
+        for (int tTry = 0; tTry < 60 && !tText.Contains("地区"); tTry++)
+        {
+            System.Threading.Thread.Sleep(500);
+            if (Directory.Exists(tPdfFolder))
+                foreach (string tPdf in Directory.GetFiles(tPdfFolder))
+                    if (File.GetLastWriteTime(tPdf) >= tStart)
+                        tText = Output("pdftotext", "-layout \"" + tPdf + "\" -") + Output("pdfinfo", "\"" + tPdf + "\"");
+        }
+        Assert.Matches(@"01 +存货分类 +2222 +12", tText);
+        Assert.Contains("841 x 59", tText);
+    }
+
+    static string Output(string FileName, string Arguments)
+    {
+        System.Diagnostics.ProcessStartInfo tStartInfo = new System.Diagnostics.ProcessStartInfo(FileName, Arguments);
+        tStartInfo.UseShellExecute = false;
+        tStartInfo.RedirectStandardOutput = true;
+        using (System.Diagnostics.Process tProcess = System.Diagnostics.Process.Start(tStartInfo))
+            return tProcess.StandardOutput.ReadToEnd();
     }
 }

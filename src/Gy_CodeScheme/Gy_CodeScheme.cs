@@ -149,7 +149,7 @@ namespace ZENLEREX.Client.Gy
         private void PrintViewButtonOperation()
         {
             //一、打印信息描述
-            Control tControl = CommonFunction.FindControl(this, "网格名称");
+            Control tControl = CommonFunction.FindControl(this, "gridInputFixedRow");
             //二、进行打印
             base.PrintViewOperation(this.InputControlsStylesCode, tControl);
         }
@@ -157,7 +157,7 @@ namespace ZENLEREX.Client.Gy
         private void PrintButtonOperation()
         {
             //一、打印信息描述
-            Control tControl = CommonFunction.FindControl(this, "网格名称");
+            Control tControl = CommonFunction.FindControl(this, "gridInputFixedRow");
             //二、进行打印
             base.PrintOperation(this.InputControlsStylesCode, tControl);
         }

@@ -78,10 +78,11 @@ namespace ZENLEREX.Win.Frm
             if (tPrintDialog.ShowDialog(this) == DialogResult.OK)
                 tPrintDialog.Document.Print();
         }
-        //说明：打印作业以外观选择代码命名
+        //说明：打印作业以外观选择代码命名；每次都用标准的打印控制器（Mono的预览换掉文档的打印控制器后不还原）
         private PrintDocument CreatPrintDocument(string InputControlsStylesCode, Control PrintControl)
         {
             PrintDocument tPrintDocument = ((C1FlexGrid)PrintControl).PrintParameters.PrintDocument;
+            tPrintDocument.PrintController = new StandardPrintController();
             tPrintDocument.DocumentName = InputControlsStylesCode;
             tPrintDocument.DefaultPageSettings = this.PageSettings;
             return tPrintDocument;
