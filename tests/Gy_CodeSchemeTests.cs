@@ -84,6 +84,15 @@ static class Ui
                 new object[] { Message.Create(Grid.EditingControl.Handle, 0x0102, (IntPtr)tChar, IntPtr.Zero) });
     }
 
+    public static string Output(string FileName, string Arguments)
+    {
+        System.Diagnostics.ProcessStartInfo tStartInfo = new System.Diagnostics.ProcessStartInfo(FileName, Arguments);
+        tStartInfo.UseShellExecute = false;
+        tStartInfo.RedirectStandardOutput = true;
+        using (System.Diagnostics.Process tProcess = System.Diagnostics.Process.Start(tStartInfo))
+            return tProcess.StandardOutput.ReadToEnd();
+    }
+
     public static void Click(Gy_CodeScheme Form, string Tag)
     {
         foreach (ToolBarButton tButton in Form.toolBarBase.Buttons)
@@ -246,18 +255,31 @@ public class PrintTests
             if (Directory.Exists(tPdfFolder))
                 foreach (string tPdf in Directory.GetFiles(tPdfFolder))
                     if (File.GetLastWriteTime(tPdf) >= tStart)
-                        tText = Output("pdftotext", "-layout \"" + tPdf + "\" -") + Output("pdfinfo", "\"" + tPdf + "\"");
+                        tText = Ui.Output("pdftotext", "-layout \"" + tPdf + "\" -") + Ui.Output("pdfinfo", "\"" + tPdf + "\"");
         }
         Assert.Matches(@"01 +存货分类 +2222 +12", tText);
         Assert.Contains("841 x 59", tText);
     }
+}
 
-    static string Output(string FileName, string Arguments)
+public class HelpTests
+{
+    [Fact]
+    public void F1StartsTheHelpViewerWithThisWindowsPage()
     {
-        System.Diagnostics.ProcessStartInfo tStartInfo = new System.Diagnostics.ProcessStartInfo(FileName, Arguments);
-        tStartInfo.UseShellExecute = false;
-        tStartInfo.RedirectStandardOutput = true;
-        using (System.Diagnostics.Process tProcess = System.Diagnostics.Process.Start(tStartInfo))
-            return tProcess.StandardOutput.ReadToEnd();
+        string tViewer = Path.GetTempFileName(), tLog = tViewer + ".log";
+        File.WriteAllText(tViewer, "#!/bin/sh\necho \"$@\" > " + tLog + "\n");
+        Ui.Output("chmod", "+x " + tViewer);
+        Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", tViewer);
+        Ui.Run(Ui.NewDataFile(), delegate(Gy_CodeScheme Form, GridInput Grid)
+        {
+            Message tMessage = Message.Create(Grid.Handle, 0x0100, (IntPtr)Keys.F1, IntPtr.Zero);
+            Assert.True(Grid.PreProcessMessage(ref tMessage));
+        });
+        for (int tTry = 0; tTry < 20 && !File.Exists(tLog); tTry++)
+            System.Threading.Thread.Sleep(200);
+        string tPage = File.ReadAllText(tLog).Trim();
+        Assert.Equal(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Gy_CodeScheme.htm"), tPage);
+        Assert.Contains("Gy_CodeScheme_Edit", File.ReadAllText(tPage));
     }
 }

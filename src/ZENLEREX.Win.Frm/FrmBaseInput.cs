@@ -98,7 +98,15 @@ namespace ZENLEREX.Win.Frm
         }
         #endregion
         #region "帮助"
-        //作用：F1打开该窗体的帮助（程序目录下与窗体同名的网页）
+        //作用：F1请求帮助（Mono不把F1变为HelpRequested）
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData != Keys.F1)
+                return base.ProcessCmdKey(ref msg, keyData);
+            this.OnHelpRequested(new HelpEventArgs(Control.MousePosition));
+            return true;
+        }
+        //作用：打开该窗体的帮助（程序目录下与窗体同名的网页）
         protected override void OnHelpRequested(HelpEventArgs hevent)
         {
             Help.ShowHelp(this, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, this.Name + ".htm"));
