@@ -265,21 +265,23 @@ public class PrintTests
 public class HelpTests
 {
     [Fact]
-    public void F1StartsTheHelpViewerWithThisWindowsPage()
+    public void F1AndTheHelpButtonStartTheHelpViewerWithThisWindowsPage()
     {
         string tViewer = Path.GetTempFileName(), tLog = tViewer + ".log";
-        File.WriteAllText(tViewer, "#!/bin/sh\necho \"$@\" > " + tLog + "\n");
+        File.WriteAllText(tViewer, "#!/bin/sh\necho \"$@\" >> " + tLog + "\n");
         Ui.Output("chmod", "+x " + tViewer);
         Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", tViewer);
         Ui.Run(Ui.NewDataFile(), delegate(Gy_CodeScheme Form, GridInput Grid)
         {
             Message tMessage = Message.Create(Grid.Handle, 0x0100, (IntPtr)Keys.F1, IntPtr.Zero);
             Assert.True(Grid.PreProcessMessage(ref tMessage));
+            Ui.Click(Form, "SysHelpButton");
         });
-        for (int tTry = 0; tTry < 20 && !File.Exists(tLog); tTry++)
+        for (int tTry = 0; tTry < 20 && (!File.Exists(tLog) || File.ReadAllLines(tLog).Length < 2); tTry++)
             System.Threading.Thread.Sleep(200);
-        string tPage = File.ReadAllText(tLog).Trim();
-        Assert.Equal(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Gy_CodeScheme.htm"), tPage);
+        string[] tPages = File.ReadAllLines(tLog);
+        string tPage = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Gy_CodeScheme.htm");
+        Assert.Equal(new string[] { tPage, tPage }, tPages);
         Assert.Contains("Gy_CodeScheme_Edit", File.ReadAllText(tPage));
     }
 }

@@ -120,7 +120,7 @@ namespace ZENLEREX.Client.Gy
             switch (e.Button.Tag.ToString())
             {
                 case "SysHelpButton":
-                    System.Windows.Forms.SendKeys.Send("{F1}");
+                    this.OnHelpRequested(new HelpEventArgs(Control.MousePosition));
                     break;
                 case "ExitButton":
                     this.gridInputFixedRow.Row = 0;
