@@ -107,7 +107,11 @@ public class OpenTests
     [Fact]
     public void OpenShowsTheListInItsSavedAppearance()
     {
-        Ui.Run(Ui.NewDataFile(), delegate(Gy_CodeScheme Form, GridInput Grid)
+        //说明：外观表中另有同窗体其他网格的列
+        string tDataFile = Ui.NewDataFile();
+        File.WriteAllText(tDataFile, File.ReadAllText(tDataFile).Replace("<Security>", "<InputControlsStyles><StylesCode>Gy_CodeScheme</StylesCode>" +
+            "<ColumnName>OtherGridColumn</ColumnName><Caption>其他</Caption><Width>60</Width><AllowEditing>true</AllowEditing></InputControlsStyles><Security>"));
+        Ui.Run(tDataFile, delegate(Gy_CodeScheme Form, GridInput Grid)
         {
             Assert.Equal(5, Grid.Rows.Count);
             Assert.Equal("存货分类", Grid[1, "CodeObjectName"]);

@@ -51,7 +51,7 @@ namespace ZENLEREX.Win.UserControl
         public bool ShowInsert { get; set; }
         public bool ShowSelectColumn { get; set; }
         public bool ShowSumGrid { get; set; }
-        //说明：外观（列名ColumnName、标题Caption、宽度Width、可否编辑AllowEditing），数据源改变时用于各列
+        //说明：外观（列名ColumnName、标题Caption、宽度Width、可否编辑AllowEditing），数据源改变时用于各列；本网格没有的列（同窗体其他网格的列）略过
         public DataTable StylesData { get; set; }
         public string[] StylesDataColmns { get; set; }
         public DataTable StylesDatas { get; set; }
@@ -81,6 +81,8 @@ namespace ZENLEREX.Win.UserControl
                     foreach (DataRow tStyle in this.StylesData.Rows)
                     {
                         DataGridViewColumn tColumn = this.Columns[tStyle["ColumnName"].ToString()];
+                        if (tColumn == null)
+                            continue;
                         tColumn.HeaderText = tStyle["Caption"].ToString();
                         tColumn.Width = int.Parse(tStyle["Width"].ToString());
                         tColumn.ReadOnly = !bool.Parse(tStyle["AllowEditing"].ToString());
