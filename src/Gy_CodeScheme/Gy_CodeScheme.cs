@@ -253,7 +253,7 @@ namespace ZENLEREX.Client.Gy
             StrTemp = gridInputFixedRow[CurrentRow, "CodeScheme"].ToString().Trim();
             for(int Count=0;Count<StrTemp.Length;Count++)
             {
-               TempVal = TempVal + int.Parse(StrTemp.Substring(Count,1).ToString().Trim());
+               TempVal = TempVal + int.Parse(StrTemp.Substring(Count,1).Trim());
             }
             if(TempVal>int.Parse(gridInputFixedRow[CurrentRow, "MaxLength"].ToString().Trim()))
             {
